@@ -69,12 +69,14 @@ namespace SylaTor
 			var stream = response.GetResponseStream ();
 			var reader = new StreamReader (stream);
 			var json = JsonValue.Load (reader);
+			// Closed once read, so the connection goes back to the pool for the next request.
+			response.Close ();
 
 			List<Match> matches = ParseJsonAndLoadMatches (((JsonArray)json));
 			return matches;
 		}
 
-		public List<Match> ParseJsonAndLoadMatches (JsonArray json)
+		public static List<Match> ParseJsonAndLoadMatches (JsonArray json)
 		{
 			List<Match> matches = new List<Match> ();
 			// Every match object must carry all ten keys, with "id" numeric; any missing key

@@ -62,6 +62,8 @@ namespace SylaTor
 			// The response must be a JSON array at the top level, or the cast in the next step
 			// throws.
 			var json = JsonValue.Load (reader);
+			// Closed once read, so the connection goes back to the pool for the next request.
+			response.Close ();
 
 			List<Squad> squads = ParseJsonAndLoadSquads (((JsonArray)json));
 			return squads;

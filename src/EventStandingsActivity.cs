@@ -78,6 +78,8 @@ namespace SylaTor
 			var stream = response.GetResponseStream ();
 			var reader = new StreamReader (stream);
 			var json = JsonValue.Load (reader);
+			// Closed once read, so the connection goes back to the pool for the next request.
+			response.Close ();
 
 			// The response is an object with "is_group" standings and "is_not_group" matches; both
 			// keys must hold arrays.

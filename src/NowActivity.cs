@@ -51,6 +51,7 @@ namespace SylaTor
 			menu.Title = "EVENT INFO";
 			menu.Click += (object sender, System.EventArgs e) => {
 				var intent = new Intent(this, typeof(EventInfoActivity));
+				intent.PutExtra("isActual","true");
 				// NewTask starts each screen as a new task rather than on this activity's stack.
 				intent.AddFlags(ActivityFlags.NewTask);
 				StartActivity(intent);
@@ -135,7 +136,7 @@ namespace SylaTor
 		}
 
 		//parse Json file to load required data in Event object
-		public Event ParseJsonAndLoadEvent(JsonObject json) {
+		public static Event ParseJsonAndLoadEvent(JsonObject json) {
 			// Every field is read from the nested event object; a missing key throws, and each
 			// value is converted implicitly to the field's type.
 			Event _event = new Event 

@@ -82,7 +82,7 @@ namespace SylaTor {
 
 		private void DisplayError(string title, string errorMessage, params object[] formatting)
 		{
-
+			new AlertDialog.Builder(this).SetTitle(title).SetMessage(string.Format(errorMessage, formatting)).Show();
 		}
 
 		protected void OnListItemClick(object sender, Android.Widget.AdapterView.ItemClickEventArgs e)
@@ -115,8 +115,8 @@ namespace SylaTor {
 				// XML by the caller.
 				string id = entry.Element(XName.Get("id", "http://www.w3.org/2005/Atom")).Value;
 				string name = entry.Element(XName.Get("coverphoto-file-name", "http://www.w3.org/2005/Atom")).Value;
-				Uri imagethumb = new Uri(@"http://www.selrano.com/system/coverphotos/" + id + "/cover/" + name);
-				Uri imagemedium = new Uri(@"http://www.selrano.com/system/coverphotos/" + id + "/cover/" + name);
+				Uri imagethumb = new Uri(Globals.url + "/system/coverphotos/" + id + "/cover/" + name);
+				Uri imagemedium = new Uri(Globals.url + "/system/coverphotos/" + id + "/cover/" + name);
 
 				PhotoalbumItem i = new PhotoalbumItem
 				{

@@ -820,7 +820,7 @@ namespace SylaTor
 			public const int abs__toast_frame = 2130837615;
 			
 			// aapt resource value: 0x7f020070
-			public const int calendar = 2130837616;
+			public const int events = 2130837616;
 			
 			// aapt resource value: 0x7f020071
 			public const int cellBackground = 2130837617;
@@ -829,7 +829,7 @@ namespace SylaTor
 			public const int CustomSelector = 2130837618;
 			
 			// aapt resource value: 0x7f020073
-			public const int Icon = 2130837619;
+			public const int icon = 2130837619;
 			
 			// aapt resource value: 0x7f020074
 			public const int icon100 = 2130837620;
@@ -881,6 +881,9 @@ namespace SylaTor
 			
 			// aapt resource value: 0x7f020084
 			public const int now = 2130837636;
+			
+			// aapt resource value: 0x7f020085
+			public const int dark = 2130837637;
 			
 			static Drawable()
 			{
@@ -1067,55 +1070,55 @@ namespace SylaTor
 			public const int menu = 2130968632;
 			
 			// aapt resource value: 0x7f040039
-			public const int eventInfo = 2130968633;
+			public const int description = 2130968633;
 			
 			// aapt resource value: 0x7f04003a
-			public const int listSquads = 2130968634;
+			public const int ListViewListViewing = 2130968634;
 			
 			// aapt resource value: 0x7f04003b
 			public const int Icon = 2130968635;
 			
 			// aapt resource value: 0x7f040051
-			public const int statTeam = 2130968657;
+			public const int textView1 = 2130968657;
 			
 			// aapt resource value: 0x7f04004e
-			public const int squadFlag = 2130968654;
+			public const int ImageViewSquadCellSquad = 2130968654;
 			
 			// aapt resource value: 0x7f04004f
-			public const int squadName = 2130968655;
+			public const int TextViewSquadCellSquad = 2130968655;
 			
 			// aapt resource value: 0x7f040050
 			public const int statFlag = 2130968656;
 			
 			// aapt resource value: 0x7f040052
-			public const int statPlays = 2130968658;
+			public const int textView2 = 2130968658;
 			
 			// aapt resource value: 0x7f040053
-			public const int statWin = 2130968659;
+			public const int textView3 = 2130968659;
 			
 			// aapt resource value: 0x7f040054
-			public const int statWinplus = 2130968660;
+			public const int textView4 = 2130968660;
 			
 			// aapt resource value: 0x7f040055
-			public const int statLoss = 2130968661;
+			public const int textView5 = 2130968661;
 			
 			// aapt resource value: 0x7f040056
-			public const int statGoalsF = 2130968662;
+			public const int textView6 = 2130968662;
 			
 			// aapt resource value: 0x7f040057
-			public const int statGoalsA = 2130968663;
+			public const int textView7 = 2130968663;
 			
 			// aapt resource value: 0x7f040058
-			public const int statGoalsD = 2130968664;
+			public const int textView8 = 2130968664;
 			
 			// aapt resource value: 0x7f040059
-			public const int statPoints = 2130968665;
+			public const int textView9 = 2130968665;
 			
 			// aapt resource value: 0x7f04003c
 			public const int newsTitle = 2130968636;
 			
 			// aapt resource value: 0x7f04003d
-			public const int newsDate = 2130968637;
+			public const int textDate = 2130968637;
 			
 			// aapt resource value: 0x7f040043
 			public const int gridView = 2130968643;
@@ -1130,34 +1133,34 @@ namespace SylaTor
 			public const int linearLayout1 = 2130968645;
 			
 			// aapt resource value: 0x7f040041
-			public const int eventButton = 2130968641;
+			public const int buttonEvent = 2130968641;
 			
 			// aapt resource value: 0x7f040046
-			public const int matchFlag1 = 2130968646;
+			public const int bandera1 = 2130968646;
 			
 			// aapt resource value: 0x7f040047
-			public const int matchTeam1 = 2130968647;
+			public const int equip1 = 2130968647;
 			
 			// aapt resource value: 0x7f040048
 			public const int matchResult = 2130968648;
 			
 			// aapt resource value: 0x7f040049
-			public const int matchTeam2 = 2130968649;
+			public const int equip2 = 2130968649;
 			
 			// aapt resource value: 0x7f04004a
-			public const int matchFlag2 = 2130968650;
+			public const int bandera2 = 2130968650;
 			
 			// aapt resource value: 0x7f040040
-			public const int newsDetailBody = 2130968640;
+			public const int textDescription = 2130968640;
 			
 			// aapt resource value: 0x7f04004b
-			public const int matchTime = 2130968651;
+			public const int des = 2130968651;
 			
 			// aapt resource value: 0x7f04004c
-			public const int matchHeat = 2130968652;
+			public const int rond = 2130968652;
 			
 			// aapt resource value: 0x7f04003e
-			public const int menuOptionTitle = 2130968638;
+			public const int text = 2130968638;
 			
 			// aapt resource value: 0x7f04003f
 			public const int newsDetailTitle = 2130968639;
@@ -1169,7 +1172,19 @@ namespace SylaTor
 			public const int matchTeams = 2130968653;
 			
 			// aapt resource value: 0x7f04005b
-			public const int action_share = 2130968667;
+			public const int menu_item_share = 2130968667;
+			
+			// aapt resource value: 0x7f04005c
+			public const int imageUrl = 2130968668;
+			
+			// aapt resource value: 0x7f04005d
+			public const int mainLinear = 2130968669;
+			
+			// aapt resource value: 0x7f04005e
+			public const int textView42 = 2130968670;
+			
+			// aapt resource value: 0x7f04005f
+			public const int title = 2130968671;
 			
 			static Id()
 			{
@@ -1267,25 +1282,25 @@ namespace SylaTor
 			public const int CustomView = 2130903061;
 			
 			// aapt resource value: 0x7f030016
-			public const int EventDetailLayout = 2130903062;
+			public const int EventDetail = 2130903062;
 			
 			// aapt resource value: 0x7f030017
-			public const int EventInfoLayout = 2130903063;
+			public const int EventInfo = 2130903063;
 			
 			// aapt resource value: 0x7f030018
-			public const int EventSquadsLayout = 2130903064;
+			public const int ListViewingLayout = 2130903064;
 			
 			// aapt resource value: 0x7f030019
-			public const int ImageAndSubtitleItem = 2130903065;
+			public const int PhotoItem = 2130903065;
 			
 			// aapt resource value: 0x7f03001a
 			public const int Main = 2130903066;
 			
 			// aapt resource value: 0x7f03001b
-			public const int MenuOptionLayout = 2130903067;
+			public const int MenuItem = 2130903067;
 			
 			// aapt resource value: 0x7f03001c
-			public const int NewsDetailLayout = 2130903068;
+			public const int NewsDetail = 2130903068;
 			
 			// aapt resource value: 0x7f03001d
 			public const int NewsLayout = 2130903069;
@@ -1300,13 +1315,13 @@ namespace SylaTor
 			public const int PhotosLayout = 2130903072;
 			
 			// aapt resource value: 0x7f030021
-			public const int ResultLayout = 2130903073;
+			public const int ResultsItemView = 2130903073;
 			
 			// aapt resource value: 0x7f030022
-			public const int ScheduleLayout = 2130903074;
+			public const int ScheduleItemView = 2130903074;
 			
 			// aapt resource value: 0x7f030023
-			public const int SeparatorLayout = 2130903075;
+			public const int SeparatorView = 2130903075;
 			
 			// aapt resource value: 0x7f030024
 			public const int sherlock_spinner_dropdown_item = 2130903076;
@@ -1315,13 +1330,22 @@ namespace SylaTor
 			public const int sherlock_spinner_item = 2130903077;
 			
 			// aapt resource value: 0x7f030026
-			public const int SquadLayout = 2130903078;
+			public const int CellSquad = 2130903078;
 			
 			// aapt resource value: 0x7f030027
-			public const int StandingItemLayout = 2130903079;
+			public const int StandingsItemView = 2130903079;
 			
 			// aapt resource value: 0x7f030028
-			public const int VideoLayout = 2130903080;
+			public const int VideoActivity = 2130903080;
+			
+			// aapt resource value: 0x7f030029
+			public const int EventView = 2130903081;
+			
+			// aapt resource value: 0x7f03002a
+			public const int NowActivity = 2130903082;
+			
+			// aapt resource value: 0x7f03002b
+			public const int Media = 2130903083;
 			
 			static Layout()
 			{
@@ -1337,7 +1361,7 @@ namespace SylaTor
 		{
 			
 			// aapt resource value: 0x7f0b0000
-			public const int share_buttons = 2131427328;
+			public const int activity_news_detail = 2131427328;
 			
 			static Menu()
 			{

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 namespace SylaTor
 {
 	/// <summary>
@@ -22,6 +24,20 @@ namespace SylaTor
 		public Boolean isSeparator ()
 		{
 			return true;
+		}
+
+		/// <summary>
+		/// Each key in the order it first appears, as a separator followed by its entries in their
+		/// own order.
+		/// </summary>
+		public static List<ItemList> Sections<T> (IEnumerable<T> entries, Func<T, string> key) where T : class, ItemList
+		{
+			List<ItemList> items = new List<ItemList> ();
+			foreach (var section in entries.GroupBy (key)) {
+				items.Add (new SeparatorItemList (section.Key));
+				items.AddRange (section);
+			}
+			return items;
 		}
 	}
 }

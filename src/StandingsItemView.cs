@@ -34,8 +34,8 @@ namespace SylaTor
 					FindViewById<TextView> (Resource.Id.textView7).Text = "GA";
 					FindViewById<TextView> (Resource.Id.textView8).Text = "GD";
 					FindViewById<TextView> (Resource.Id.textView9).Text = "P";
-					// Only the header row hides the flag; the data branch never sets it back to
-					// visible, so a reused header row can keep its flag hidden.
+					// Only the header row hides the flag; the team branch shows it again, as a
+					// header row's view can be reused for a team.
 					FindViewById<ImageView> (2130968656).Visibility=ViewStates.Invisible;
 				} else {
 					
@@ -54,6 +54,7 @@ namespace SylaTor
 					// The flag loads asynchronously into this possibly recycled view; raw id, tied
 					// to the generated resource ids.
 					il.DisplayImage(Globals.url+item.flag, FindViewById<ImageView>(2130968656));
+					FindViewById<ImageView> (2130968656).Visibility=ViewStates.Visible;
 				}
 			}
 

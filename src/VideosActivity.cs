@@ -85,7 +85,7 @@ namespace SylaTor {
 
 		private void DisplayError(string title, string errorMessage, params object[] formatting)
 		{
-
+			new AlertDialog.Builder(this).SetTitle(title).SetMessage(string.Format(errorMessage, formatting)).Show();
 		}
 
 		protected void OnListItemClick(object sender, Android.Widget.AdapterView.ItemClickEventArgs e)
@@ -120,7 +120,7 @@ namespace SylaTor {
 			{
 				string id = entry.Element(XName.Get("id", "http://www.w3.org/2005/Atom")).Value;
 				string name = entry.Element(XName.Get("videoimg-file-name", "http://www.w3.org/2005/Atom")).Value;
-				Uri imagethumb = new Uri(@"http://www.selrano.com/system/videoimgs/" + id + "/thumb/" + name);
+				Uri imagethumb = new Uri(Globals.url + "/system/videoimgs/" + id + "/thumb/" + name);
 
 				VideoItem i = new VideoItem
 				{
