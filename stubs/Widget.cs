@@ -116,8 +116,6 @@ namespace Android.Widget
 		public class ItemClickEventArgs : EventArgs
 		{
 			public int Position { get; internal set; }
-			public long Id { get; internal set; }
-			public View View { get; internal set; }
 		}
 
 		public AdapterView (Context context) : base (context)
@@ -126,9 +124,9 @@ namespace Android.Widget
 
 		public event EventHandler<ItemClickEventArgs> ItemClick;
 
-		internal void PerformItemClick (View view, int position, long id)
+		internal void PerformItemClick (int position)
 		{
-			ItemClick?.Invoke (this, new ItemClickEventArgs { Position = position, Id = id, View = view });
+			ItemClick?.Invoke (this, new ItemClickEventArgs { Position = position });
 		}
 	}
 
@@ -156,7 +154,7 @@ namespace Android.Widget
 			int position = Children.FindIndex (row => Device.Shows (row, text));
 			if (position < 0)
 				return false;
-			PerformItemClick (Children [position], position, adapter.GetItemId (position));
+			PerformItemClick (position);
 			return true;
 		}
 
