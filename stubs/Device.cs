@@ -59,6 +59,8 @@ namespace AndroidHost
 		}
 
 		readonly Assembly app;
+		// The app's generated resource table, with its Layout, Id, Drawable and Menu classes.
+		readonly Type resource;
 		readonly BlockingCollection<Action> queue = new BlockingCollection<Action> ();
 		readonly UiContext context;
 		readonly Thread thread;
@@ -77,6 +79,7 @@ namespace AndroidHost
 		public Device (Assembly app)
 		{
 			this.app = app;
+			resource = app.GetTypes ().First (t => t.Name == "Resource" && t.GetNestedType ("Id") != null);
 			Output = Console.Out;
 			Current = this;
 			context = new UiContext (this);
@@ -310,7 +313,7 @@ namespace AndroidHost
 		// Resource class names it.
 		internal string ResourcePath (string kind, int id)
 		{
-			FieldInfo field = Table (kind)?.GetFields ().FirstOrDefault (f => f.IsLiteral && (int)f.GetRawConstantValue () == id);
+			FieldInfo field = resource.GetNestedType (kind)?.GetFields ().FirstOrDefault (f => f.IsLiteral && (int)f.GetRawConstantValue () == id);
 			string folder = Path.Combine (Root, "Resources", kind.ToLowerInvariant ());
 			string file = field == null || !Directory.Exists (folder) ? null : Directory.GetFiles (folder, field.Name + ".*").FirstOrDefault ();
 			if (file == null)
@@ -324,16 +327,10 @@ namespace AndroidHost
 			string name = reference.Substring (reference.IndexOf ('/') + 1);
 			FieldInfo field = reference.StartsWith ("@android:")
 				? typeof (Android.Resource.Id).GetFields ().FirstOrDefault (f => string.Equals (f.Name, name, StringComparison.OrdinalIgnoreCase))
-				: Table ("Id").GetField (name);
+				: resource.GetNestedType ("Id").GetField (name);
 			if (field == null)
 				throw new Resources.NotFoundException ("No resource found that matches the given name: " + reference);
 			return (int)field.GetRawConstantValue ();
-		}
-
-		// A class of the app's generated resource table: Layout, Id, Drawable or Menu.
-		Type Table (string kind)
-		{
-			return app.GetTypes ().First (t => t.Name == "Resource" && t.GetNestedType ("Id") != null).GetNestedType (kind);
 		}
 	}
 }
