@@ -297,10 +297,9 @@ namespace AndroidHost
 			view.Url = url;
 			view.State = "loading";
 			context.OperationStarted ();
-			Task.Run (() => {
-				using (var client = new WebClient ())
-					return client.DownloadData (url);
-			}).ContinueWith (download => {
+			var client = new WebClient ();
+			client.DownloadDataTaskAsync (url).ContinueWith (download => {
+				client.Dispose ();
 				Post (() => {
 					if (view.Url == url)
 						view.State = download.IsFaulted ? "not loaded" : "loaded";
