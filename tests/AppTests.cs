@@ -196,7 +196,7 @@ namespace SylaTor.Tests
 		[Fact]
 		public void AFeedThatCannotBeReadOrParsedShowsAWarning ()
 		{
-			var feeds = new Dictionary<string, string> { { "/videos.xml", "<document" }, { "/photoalbums.xml", "<rss/>" }, { "/photoalbums/6/photos.xml", null } };
+			var feeds = new Dictionary<string, string> { { "/videos.xml", "<document" }, { "/photoalbums.xml", "<rss/>" } };
 			using (var phone = new Phone (feeds)) {
 				phone.Tap ("Multimedia");
 				Assert.EndsWith ("Dialog: Warning: Malformed Xml was found in the Rss Feed.", phone.Tap ("VIDEOS"));
