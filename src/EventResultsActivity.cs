@@ -1,3 +1,4 @@
+using System;
 using System.Json;
 using Android.App;
 using Android.OS;
@@ -31,9 +32,14 @@ namespace SylaTor
 			SetContentView (Resource.Layout.ListViewingLayout);
 			listView = FindViewById<ListView> (Resource.Id.ListViewListViewing);
 			// The schedule's match objects, each day in the order it first appears.
-			var json = JsonValue.Parse (await new GzipWebClient ().DownloadStringTaskAsync (Globals.url + "/events/" + _event.id + "/results_app.json"));
-			var matches = EventScheduleActivity.ParseJsonAndLoadMatches ((JsonArray)json);
-			listView.Adapter = new ResultsAdapter (this, SeparatorItemList.Sections (matches, m => m.day));
+			try {
+				var json = JsonValue.Parse (await new GzipWebClient ().DownloadStringTaskAsync (Globals.url + "/events/" + _event.id + "/results_app.json"));
+				var matches = EventScheduleActivity.ParseJsonAndLoadMatches ((JsonArray)json);
+				listView.Adapter = new ResultsAdapter (this, SeparatorItemList.Sections (matches, m => m.day));
+			} catch (Exception e) {
+				new AlertDialog.Builder (this).SetTitle ("Warning").SetMessage ("The feed could not be loaded: " + e.Message).Show ();
+				return;
+			}
 		}
 	}
 }

@@ -36,7 +36,12 @@ namespace SylaTor
 			this.Title = "SCHEDULE";
 			SetContentView (Resource.Layout.ListViewingLayout);
 			listView = FindViewById<ListView> (Resource.Id.ListViewListViewing);
-			matches = await GetMatches ();
+			try {
+				matches = await GetMatches ();
+			} catch (Exception e) {
+				new AlertDialog.Builder (this).SetTitle ("Warning").SetMessage ("The feed could not be loaded: " + e.Message).Show ();
+				return;
+			}
 
 
 			items = new List<ItemList>();
@@ -68,9 +73,11 @@ namespace SylaTor
 			// Get a stream representation of the HTTP web response:
 			var stream = response.GetResponseStream ();
 			var reader = new StreamReader (stream);
-			var json = JsonValue.Load (reader);
-			// Closed once read, so the connection goes back to the pool for the next request.
-			response.Close ();
+			JsonValue json;
+			// Closed once read, or when the read fails, so the connection goes back to the pool for
+			// the next request.
+			using (response)
+				json = JsonValue.Load (reader);
 
 			List<Match> matches = ParseJsonAndLoadMatches (((JsonArray)json));
 			return matches;

@@ -42,8 +42,13 @@ namespace SylaTor
 			SetContentView (Resource.Layout.ListViewingLayout);
 			listView = FindViewById<ListView> (Resource.Id.ListViewListViewing);
 			// The adapter is set only after the download finishes, so the list stays empty until
-			// then; a failed request or parse throws inside this async void method.
-			squads = await GetSquads ();
+			// then; a failed request or parse shows a warning instead.
+			try {
+				squads = await GetSquads ();
+			} catch (Exception e) {
+				new AlertDialog.Builder (this).SetTitle ("Warning").SetMessage ("The feed could not be loaded: " + e.Message).Show ();
+				return;
+			}
 			listView.Adapter = new SquadsAdapter (this, squads);
 		
 		}
@@ -61,9 +66,11 @@ namespace SylaTor
 			var reader = new StreamReader (stream);
 			// The response must be a JSON array at the top level, or the cast in the next step
 			// throws.
-			var json = JsonValue.Load (reader);
-			// Closed once read, so the connection goes back to the pool for the next request.
-			response.Close ();
+			JsonValue json;
+			// Closed once read, or when the read fails, so the connection goes back to the pool for
+			// the next request.
+			using (response)
+				json = JsonValue.Load (reader);
 
 			List<Squad> squads = ParseJsonAndLoadSquads (((JsonArray)json));
 			return squads;

@@ -38,7 +38,12 @@ namespace SylaTor
 			SetContentView (Resource.Layout.ListViewingLayout);
 			listView = FindViewById<ListView> (Resource.Id.ListViewListViewing);
 		
-			statistics = await GetStatistics ();
+			try {
+				statistics = await GetStatistics ();
+			} catch (Exception e) {
+				new AlertDialog.Builder (this).SetTitle ("Warning").SetMessage ("The feed could not be loaded: " + e.Message).Show ();
+				return;
+			}
 
 			List<string> stages = new List<string> ();
 			List<ItemList> items = new List<ItemList>();
@@ -77,9 +82,11 @@ namespace SylaTor
 			// Get a stream representation of the HTTP web response:
 			var stream = response.GetResponseStream ();
 			var reader = new StreamReader (stream);
-			var json = JsonValue.Load (reader);
-			// Closed once read, so the connection goes back to the pool for the next request.
-			response.Close ();
+			JsonValue json;
+			// Closed once read, or when the read fails, so the connection goes back to the pool for
+			// the next request.
+			using (response)
+				json = JsonValue.Load (reader);
 
 			// The response is an object with "is_group" standings and "is_not_group" matches; both
 			// keys must hold arrays.

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Json;
 using System.Linq;
@@ -26,9 +27,14 @@ namespace SylaTor
 			SetContentView (Resource.Layout.ListViewingLayout);
 			listView = FindViewById<ListView> (Resource.Id.ListViewListViewing);
 			// Each element is {"event":{…}}, the shape of event_actual.json.
-			var json = JsonValue.Parse (await new GzipWebClient ().DownloadStringTaskAsync (Globals.url + "/events.json"));
-			var events = ((JsonArray)json).Select (o => NowActivity.ParseJsonAndLoadEvent ((JsonObject)o));
-			items = SeparatorItemList.Sections (events, e => e.month);
+			try {
+				var json = JsonValue.Parse (await new GzipWebClient ().DownloadStringTaskAsync (Globals.url + "/events.json"));
+				var events = ((JsonArray)json).Select (o => NowActivity.ParseJsonAndLoadEvent ((JsonObject)o));
+				items = SeparatorItemList.Sections (events, e => e.month);
+			} catch (Exception e) {
+				new AlertDialog.Builder (this).SetTitle ("Warning").SetMessage ("The feed could not be loaded: " + e.Message).Show ();
+				return;
+			}
 
 			listView.Adapter = new EventsAdapter (this, items);
 			listView.ItemClick += (sender, e) => {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Json;
 using Android.App;
@@ -24,8 +25,13 @@ namespace SylaTor
 			this.Title = "NEWS";
 			SetContentView (Resource.Layout.ListViewingLayout);
 			listView = FindViewById<ListView> (Resource.Id.ListViewListViewing);
-			var json = JsonValue.Parse (await new GzipWebClient ().DownloadStringTaskAsync (Globals.url + "/news.json"));
-			news = ParseJsonAndLoadNews ((JsonArray)json);
+			try {
+				var json = JsonValue.Parse (await new GzipWebClient ().DownloadStringTaskAsync (Globals.url + "/news.json"));
+				news = ParseJsonAndLoadNews ((JsonArray)json);
+			} catch (Exception e) {
+				new AlertDialog.Builder (this).SetTitle ("Warning").SetMessage ("The feed could not be loaded: " + e.Message).Show ();
+				return;
+			}
 
 			listView.Adapter = new RowAdapter<News> (this, news, n => new [] { n.title, n.date, Globals.url + n.image });
 			listView.ItemClick += (sender, e) => {

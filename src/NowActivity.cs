@@ -29,11 +29,16 @@ namespace SylaTor
 			SetContentView(Resource.Layout.NowActivity);
 
 			//retrieve current event data
-			_event = await GetEvent ();
+			try {
+				_event = await GetEvent ();
+			} catch (Exception e) {
+				new AlertDialog.Builder (this).SetTitle ("Warning").SetMessage ("The feed could not be loaded: " + e.Message).Show ();
+				return;
+			}
 			//save actual event in global event
 			Globals.eventActual = _event;
-			// Nothing below runs until the download finishes, and a failed request or missing key
-			// throws out of this async void method.
+			// Nothing below runs until the download finishes; a failed request or missing key
+			// shows a warning above instead.
 			Title = _event.title;
 
 			//setting event image with the URLs

@@ -209,6 +209,17 @@ namespace SylaTor.Tests
 				phone.Tap ("PHOTOS");
 				Assert.EndsWith ("Dialog: Warning: The rss feed could not be downloaded: The remote server returned an error: (404) Not Found.", phone.Tap ("Training camp"));
 			}
+			using (var phone = new Phone (new Dictionary<string, string> { { "/event_actual.json", "{}" } })) {
+				Assert.EndsWith ("Dialog: Warning: The feed could not be loaded: The given key 'event' was not present in the dictionary.", phone.Tap ("What's up"));
+			}
+			feeds = new Dictionary<string, string> { { "/events/12/schedule_app.json", null }, { "/events/12/ranking_app.json", "[" } };
+			using (var phone = new Phone (feeds)) {
+				phone.Tap ("What's up");
+				Assert.EndsWith ("Dialog: Warning: The feed could not be loaded: The remote server returned an error: (404) Not Found.", phone.Tap ("SCHEDULE"));
+				phone.Back ();
+				phone.Back ();
+				Assert.EndsWith ("Dialog: Warning: The feed could not be loaded: Incomplete JSON input. At line 1, column 1.", phone.Tap ("STANDINGS"));
+			}
 		}
 	}
 }
