@@ -38,7 +38,6 @@ namespace SylaTor
 				listView.Adapter = new ResultsAdapter (this, SeparatorItemList.Sections (matches, m => m.day));
 			} catch (Exception e) {
 				new AlertDialog.Builder (this).SetTitle ("Warning").SetMessage ("The feed could not be loaded: " + e.Message).Show ();
-				return;
 			}
 		}
 	}
