@@ -21,15 +21,13 @@ namespace SylaTor
 			get { return item; }
 			set {
 				item = value;
-				// Both raw ids here refer to views in the EventView layout and break if the
-				// generated ids shift.
-				FindViewById<TextView> (2130968636).Text = item.title;
+				FindViewById<TextView> (Resource.Id.newsTitle).Text = item.title;
 				FindViewById<TextView> (Resource.Id.textDate).Text = item.date_start_end;
 
 				//Load image to the event
 				Com.Nostra13.Universalimageloader.Core.ImageLoader il = Com.Nostra13.Universalimageloader.Core.ImageLoader.Instance;
                 // The image path is relative to the base url and is loaded asynchronously.
-                il.DisplayImage(Globals.url+item.image, FindViewById<ImageView>(2130968635));
+                il.DisplayImage(Globals.url+item.image, FindViewById<ImageView>(Resource.Id.Icon));
 			}
 		}
     
@@ -58,7 +56,7 @@ namespace SylaTor
 
 			// set font to label
 
-			FindViewById<TextView> (2130968636).SetTypeface (Globals.TitilliumBold, TypefaceStyle.Normal);
+			FindViewById<TextView> (Resource.Id.newsTitle).SetTypeface (Globals.TitilliumBold, TypefaceStyle.Normal);
 			FindViewById<TextView> (Resource.Id.textDate).SetTypeface (Globals.TitilliumRegular, TypefaceStyle.Normal);
 		}
 

@@ -25,8 +25,7 @@ namespace SylaTor
 				// Both squad names must be non-null because ToUpper is called on them.
 				FindViewById<TextView> (Resource.Id.equip1).Text = item.squad1.ToUpper();
 				FindViewById<TextView> (Resource.Id.equip2).Text = item.squad2.ToUpper();
-				// Raw resource id; it must be updated if the generated ids change.
-				FindViewById<TextView> (2130968648).Text = item.result;
+				FindViewById<TextView> (Resource.Id.matchResult).Text = item.result;
 
 				Com.Nostra13.Universalimageloader.Core.ImageLoader il = Com.Nostra13.Universalimageloader.Core.ImageLoader.Instance;
 				il.DisplayImage(Globals.url+item.flag1, FindViewById<ImageView>(Resource.Id.bandera1));
@@ -58,7 +57,7 @@ namespace SylaTor
 			
 			FindViewById<TextView> (Resource.Id.equip1).SetTypeface (Globals.TitilliumRegular, TypefaceStyle.Normal);
 			FindViewById<TextView> (Resource.Id.equip2).SetTypeface (Globals.TitilliumRegular, TypefaceStyle.Normal);
-			FindViewById<TextView> (2130968648).SetTypeface (Globals.TitilliumBold, TypefaceStyle.Normal);
+			FindViewById<TextView> (Resource.Id.matchResult).SetTypeface (Globals.TitilliumBold, TypefaceStyle.Normal);
 			
 		}
 

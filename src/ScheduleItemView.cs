@@ -25,9 +25,7 @@ namespace SylaTor
 				// A null time throws here, as ToUpper is called on it directly.
 				FindViewById<TextView> (Resource.Id.des).Text = item.time.ToUpper();
 				FindViewById<TextView> (Resource.Id.rond).Text = item.heat;
-				// This label is looked up by a raw resource id, which stays valid only while the
-				// generated resource ids do not change.
-				FindViewById<TextView> (2130968653).Text = item.squad1+" VS "+item.squad2;
+				FindViewById<TextView> (Resource.Id.matchTeams).Text = item.squad1+" VS "+item.squad2;
 
 				Com.Nostra13.Universalimageloader.Core.ImageLoader il = Com.Nostra13.Universalimageloader.Core.ImageLoader.Instance;
 				// Flag paths are appended to the base url, so they are expected to start with the
@@ -61,7 +59,7 @@ namespace SylaTor
 			
 			FindViewById<TextView> (Resource.Id.des).SetTypeface (Globals.TitilliumRegular, TypefaceStyle.Normal);
 			FindViewById<TextView> (Resource.Id.rond).SetTypeface (Globals.TitilliumRegular, TypefaceStyle.Normal);
-			FindViewById<TextView> (2130968653).SetTypeface (Globals.TitilliumBold, TypefaceStyle.Normal);
+			FindViewById<TextView> (Resource.Id.matchTeams).SetTypeface (Globals.TitilliumBold, TypefaceStyle.Normal);
 			
 		}
 

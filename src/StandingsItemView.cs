@@ -36,7 +36,7 @@ namespace SylaTor
 					FindViewById<TextView> (Resource.Id.textView9).Text = "P";
 					// Only the header row hides the flag; the team branch shows it again, as a
 					// header row's view can be reused for a team.
-					FindViewById<ImageView> (2130968656).Visibility=ViewStates.Invisible;
+					FindViewById<ImageView> (Resource.Id.statFlag).Visibility=ViewStates.Invisible;
 				} else {
 					
 					// A null team throws here because of ToUpper.
@@ -51,10 +51,9 @@ namespace SylaTor
 					FindViewById<TextView> (Resource.Id.textView9).Text = item.points.ToString();
 
 					Com.Nostra13.Universalimageloader.Core.ImageLoader il = Com.Nostra13.Universalimageloader.Core.ImageLoader.Instance;
-					// The flag loads asynchronously into this possibly recycled view; raw id, tied
-					// to the generated resource ids.
-					il.DisplayImage(Globals.url+item.flag, FindViewById<ImageView>(2130968656));
-					FindViewById<ImageView> (2130968656).Visibility=ViewStates.Visible;
+					// The flag loads asynchronously into this possibly recycled view.
+					il.DisplayImage(Globals.url+item.flag, FindViewById<ImageView>(Resource.Id.statFlag));
+					FindViewById<ImageView> (Resource.Id.statFlag).Visibility=ViewStates.Visible;
 				}
 			}
 

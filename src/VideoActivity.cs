@@ -65,8 +65,8 @@ namespace SylaTor
 
 
 			//Change text label values and his font 
-			FindViewById<TextView> (2130968639).Text = _video.title.ToUpper();
-			FindViewById<TextView> (2130968639).SetTypeface (Globals.TitilliumBold, TypefaceStyle.Normal);
+			FindViewById<TextView> (Resource.Id.newsDetailTitle).Text = _video.title.ToUpper();
+			FindViewById<TextView> (Resource.Id.newsDetailTitle).SetTypeface (Globals.TitilliumBold, TypefaceStyle.Normal);
 
 			// The description is shown as plain text, not html.
 			FindViewById<TextView> (Resource.Id.textDescription).SetText (_video.description, TextView.BufferType.Normal);
