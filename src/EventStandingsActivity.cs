@@ -50,10 +50,10 @@ namespace SylaTor
 			
 			// OrderBy is stable, so rows with equal priority keep the server order, group rows
 			// before knockout matches.
-			var orderedStatistics2 = statistics.OrderBy (s => s.heat_priority).Cast<RankingItem>().ToList ();
+			var orderedStatistics = statistics.OrderBy (s => s.heat_priority).ToList ();
 			string checkDuplicate = string.Empty;
 			string st = string.Empty;
-			foreach (RankingItem it in orderedStatistics2) {
+			foreach (RankingItem it in orderedStatistics) {
 				st = it.heat.ToUpper ();
 				// A new section starts whenever the upper-cased heat changes; a heat that
 				// reappears after another one gets a second separator.
