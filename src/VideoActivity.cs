@@ -42,7 +42,7 @@ namespace SylaTor
 			webSettings.AllowFileAccess = true;
 			// Plugin state is set on API levels above 7; older levels fall back to the boolean
 			// flag.
-			if ((int)Build.VERSION.SdkInt > 7) {
+			if (Build.VERSION.SdkInt > BuildVersionCodes.EclairMr1) {
 				webSettings.SetPluginState (WebSettings.PluginState.On);
 			}else{
 				webSettings.PluginsEnabled = true;

@@ -35,6 +35,7 @@ namespace Android.OS
 
 	public enum BuildVersionCodes
 	{
+		EclairMr1 = 7,
 		IceCreamSandwich = 14
 	}
 
