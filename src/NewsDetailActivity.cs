@@ -56,9 +56,9 @@ namespace SylaTor
 			}
 		}
 
-		public override bool OnOptionsItemSelected (Xamarin.ActionbarSherlockBinding.Views.IMenuItem p0)
+		public override bool OnOptionsItemSelected (Xamarin.ActionbarSherlockBinding.Views.IMenuItem item)
 		{
-			switch (p0.ItemId) {
+			switch (item.ItemId) {
 			case Resource.Id.menu_item_share:
 				share();
 				return true;
