@@ -64,10 +64,10 @@ namespace SylaTor {
 						// Cleared first so a repeated download does not append duplicates.
 						Photoalbums.Clear();
 
-						var news = PhotoalbumsRssParser.Parse(e.Result);
-						foreach (PhotoalbumItem _n in news)
+						var albums = PhotoalbumsRssParser.Parse(e.Result);
+						foreach (PhotoalbumItem album in albums)
 						{
-							Photoalbums.Add(_n);
+							Photoalbums.Add(album);
 						}
 						// Every call adds the click handler again, so one tap can start the
 						// activity more than once.

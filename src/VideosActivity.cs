@@ -67,10 +67,10 @@ namespace SylaTor {
 						// than appending duplicates.
 						Videos.Clear();
 
-						var news = VideosRssParser.Parse(e.Result);
-						foreach (VideoItem _n in news)
+						var videos = VideosRssParser.Parse(e.Result);
+						foreach (VideoItem video in videos)
 						{
-							Videos.Add(_n);
+							Videos.Add(video);
 						}
 						// Each call adds OnListItemClick to ItemClick again, so repeated reloads
 						// make one tap start the activity more than once.
