@@ -49,22 +49,22 @@ namespace SylaTor
             // A null item leaves the returned view null, so the list must not hold nulls.
             ItemList item = items[position];
 
-            View _object = null;
+            View view = null;
             if (item != null)
                 if (item.isSeparator())
                 {
                     SeparatorView cell = EnsureSeparatorView(convertView);
                     // A null title throws here because of ToUpper.
                     cell.Title = ((SeparatorItemList)item).title.ToUpper();
-                    _object = cell;
+                    view = cell;
                 } else
                 {
                     ResultsItemView cell = EnsureStandardCellView(convertView);
                     // Every item that is not a separator is assumed to be a Match.
                     cell.match = (Match) item;
-                    _object = cell;
+                    view = cell;
                 }
-            return _object;
+            return view;
         }
         
         #endregion
@@ -73,34 +73,34 @@ namespace SylaTor
         private ResultsItemView EnsureStandardCellView(View convertView)
         {
             // Views of the wrong type are not reused; a fresh one is made instead.
-            ResultsItemView __object = convertView as ResultsItemView;
-            if (__object == null)
+            ResultsItemView cell = convertView as ResultsItemView;
+            if (cell == null)
             {
-                __object = new ResultsItemView(context);
+                cell = new ResultsItemView(context);
             }
             else
             {
                 // Bumped on reuse so work begun for the previous item can detect the row was
                 // reassigned.
-                System.Threading.Interlocked.Increment (ref __object.VersionID);
-				__object.Reset ();
+                System.Threading.Interlocked.Increment (ref cell.VersionID);
+				cell.Reset ();
             }
-            return __object; 
+            return cell; 
         }
         
         private SeparatorView EnsureSeparatorView(View convertView)
         {
-            SeparatorView __object = convertView as SeparatorView;
-            if (__object == null)
+            SeparatorView cell = convertView as SeparatorView;
+            if (cell == null)
             {
-                __object = new SeparatorView(context);
+                cell = new SeparatorView(context);
             }
             else
             {
-				System.Threading.Interlocked.Increment (ref __object.VersionID);
-				__object.Reset ();
+				System.Threading.Interlocked.Increment (ref cell.VersionID);
+				cell.Reset ();
             }
-            return __object;
+            return cell;
         }
     }
 }

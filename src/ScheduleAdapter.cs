@@ -50,7 +50,7 @@ namespace SylaTor
             // contain nulls.
             ItemList item = items[position];
 
-            View _object = null;
+            View view = null;
             if (item != null)
                 if (item.isSeparator())
                 {
@@ -58,15 +58,15 @@ namespace SylaTor
                     // The cast relies on every item whose isSeparator returns true being a
                     // SeparatorItemList.
                     cell.Title = ((SeparatorItemList)item).title;
-                    _object = cell;
+                    view = cell;
                 } else
                 {
                     ScheduleItemView cell = EnsureStandardCellView(convertView);
                     // Any item that is not a separator must be a Match, or this cast throws.
                     cell.match = (Match) item;
-                    _object = cell;
+                    view = cell;
                 }
-            return _object;
+            return view;
         }
         
         #endregion
@@ -76,34 +76,34 @@ namespace SylaTor
         {
             // A recycled view of the other row type fails this cast and a new view is built
             // instead, so headers and matches can share one list.
-            ScheduleItemView __object = convertView as ScheduleItemView;
-            if (__object == null)
+            ScheduleItemView cell = convertView as ScheduleItemView;
+            if (cell == null)
             {
-                __object = new ScheduleItemView(context);
+                cell = new ScheduleItemView(context);
             }
             else
             {
                 // VersionID is bumped on every reuse so work started for the row's previous item
                 // can tell it is stale.
-                System.Threading.Interlocked.Increment (ref __object.VersionID);
-				__object.Reset ();
+                System.Threading.Interlocked.Increment (ref cell.VersionID);
+				cell.Reset ();
             }
-            return __object;
+            return cell;
         }
         
         private SeparatorView EnsureSeparatorView(View convertView)
         {
-            SeparatorView __object = convertView as SeparatorView;
-            if (__object == null)
+            SeparatorView cell = convertView as SeparatorView;
+            if (cell == null)
             {
-                __object = new SeparatorView(context);
+                cell = new SeparatorView(context);
             }
             else
             {
-				System.Threading.Interlocked.Increment (ref __object.VersionID);
-				__object.Reset ();
+				System.Threading.Interlocked.Increment (ref cell.VersionID);
+				cell.Reset ();
             }
-            return __object;
+            return cell;
         }
     }
 }

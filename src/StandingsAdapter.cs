@@ -47,14 +47,14 @@ namespace SylaTor
         {
             ItemList item = items[position];
 
-            View _object = null;
+            View view = null;
             if (item != null)
                 if (item.isSeparator())
                 {
                     // A null item returns a null view, so the list must not contain nulls.
                     SeparatorView cell = EnsureSeparatorView(convertView);
                     cell.Title = ((SeparatorItemList)item).title;
-                    _object = cell;
+                    view = cell;
                 } else
                 {
                     // Non-separator items must be RankingItems; tipus "match" marks a Match,
@@ -64,15 +64,15 @@ namespace SylaTor
                         // Items with tipus "match" must really be Match objects or this cast
                         // throws.
                         cell.match = (Match) item;
-                        _object = cell;
+                        view = cell;
                     } else {
                         StandingsItemView cell = EnsureStandingsCellView(convertView);
                         // Every other ranking item must be a Statistic.
                         cell.statistic = (Statistic) item;
-                        _object = cell;
+                        view = cell;
                     }
                 }
-            return _object;
+            return view;
         }
         
         #endregion
@@ -83,49 +83,49 @@ namespace SylaTor
         {
             // A recycled view of another row type fails this cast and a new view is created, so
             // all three row types can be mixed.
-            ResultsItemView __object = convertView as ResultsItemView;
-            if (__object == null)
+            ResultsItemView cell = convertView as ResultsItemView;
+            if (cell == null)
             {
-                __object = new ResultsItemView(context);
+                cell = new ResultsItemView(context);
             }
             else
             {
                 // Bumped on each reuse so pending work for the previous item can see the row was
                 // reassigned.
-                System.Threading.Interlocked.Increment (ref __object.VersionID);
-				__object.Reset ();
+                System.Threading.Interlocked.Increment (ref cell.VersionID);
+				cell.Reset ();
             }
-            return __object; 
+            return cell; 
         }
 
         private StandingsItemView EnsureStandingsCellView(View convertView)
         {
-            StandingsItemView __object = convertView as StandingsItemView;
-            if (__object == null)
+            StandingsItemView cell = convertView as StandingsItemView;
+            if (cell == null)
             {
-                __object = new StandingsItemView(context);
+                cell = new StandingsItemView(context);
             }
             else
             {
-                System.Threading.Interlocked.Increment (ref __object.VersionID);
-				__object.Reset ();
+                System.Threading.Interlocked.Increment (ref cell.VersionID);
+				cell.Reset ();
             }
-            return __object; 
+            return cell; 
         }
         
         private SeparatorView EnsureSeparatorView(View convertView)
         {
-            SeparatorView __object = convertView as SeparatorView;
-            if (__object == null)
+            SeparatorView cell = convertView as SeparatorView;
+            if (cell == null)
             {
-                __object = new SeparatorView(context);
+                cell = new SeparatorView(context);
             }
             else
             {
-				System.Threading.Interlocked.Increment (ref __object.VersionID);
-				__object.Reset ();
+				System.Threading.Interlocked.Increment (ref cell.VersionID);
+				cell.Reset ();
             }
-            return __object;
+            return cell;
         }
     }
 }
