@@ -35,8 +35,8 @@ namespace SylaTor
 
 			this.Title = _event.title;
 			SetContentView (Resource.Layout.EventDetail);
-			ImageView i = FindViewById<ImageView> (Resource.Id.imageUrl);
-			i.SetUrlDrawable (Globals.url + _event.poster, Resource.Drawable.dark);
+			ImageView image = FindViewById<ImageView> (Resource.Id.imageUrl);
+			image.SetUrlDrawable (Globals.url + _event.poster, Resource.Drawable.dark);
 			FindViewById<TextView> (Resource.Id.title).Text = _event.title.ToUpper();
 			FindViewById<TextView> (Resource.Id.title).SetTypeface (Globals.TitilliumBlack, TypefaceStyle.Normal);
 
@@ -61,11 +61,11 @@ namespace SylaTor
 				eventMenu = new MenuView(this);
 				eventMenu.Title = "SQUADS";
 				eventMenu.Click += delegate {
-					Intent newActivity2 = new Intent(this, typeof(EventSquadsActivity));
+					Intent newActivity = new Intent(this, typeof(EventSquadsActivity));
 					if (isNews)
-						newActivity2.PutExtra("isNews", "true");
-					newActivity2.AddFlags(ActivityFlags.NewTask);
-					StartActivity(newActivity2);
+						newActivity.PutExtra("isNews", "true");
+					newActivity.AddFlags(ActivityFlags.NewTask);
+					StartActivity(newActivity);
 				};
 				menu.AddView(eventMenu);
 			}
@@ -77,33 +77,33 @@ namespace SylaTor
 				eventMenu = new MenuView(this);
 				eventMenu.Title = "SCHEDULE";
 				eventMenu.Click += delegate {
-					Intent newActivity3 = new Intent(this, typeof(EventScheduleActivity));
+					Intent newActivity = new Intent(this, typeof(EventScheduleActivity));
 					if (isNews)
-						newActivity3.PutExtra("isNews", "true");
-					newActivity3.AddFlags(ActivityFlags.NewTask);
-					StartActivity(newActivity3);
+						newActivity.PutExtra("isNews", "true");
+					newActivity.AddFlags(ActivityFlags.NewTask);
+					StartActivity(newActivity);
 				};
 				menu.AddView(eventMenu);
 
 				eventMenu = new MenuView(this);
 				eventMenu.Title = "RESULTS";
 				eventMenu.Click += delegate {
-					Intent newActivity4 = new Intent(this, typeof(EventResultsActivity));
+					Intent newActivity = new Intent(this, typeof(EventResultsActivity));
 					if (isNews)
-						newActivity4.PutExtra("isNews", "true");
-					newActivity4.AddFlags(ActivityFlags.NewTask);
-					StartActivity(newActivity4);
+						newActivity.PutExtra("isNews", "true");
+					newActivity.AddFlags(ActivityFlags.NewTask);
+					StartActivity(newActivity);
 				};
 				menu.AddView(eventMenu);
 
 				eventMenu = new MenuView(this);
 				eventMenu.Title = "STANDINGS";
 				eventMenu.Click += delegate {
-					Intent newActivity5 = new Intent(this, typeof(EventStandingsActivity));
+					Intent newActivity = new Intent(this, typeof(EventStandingsActivity));
 					if (isNews)
-						newActivity5.PutExtra("isNews", "true");
-					newActivity5.AddFlags(ActivityFlags.NewTask);
-					StartActivity(newActivity5);
+						newActivity.PutExtra("isNews", "true");
+					newActivity.AddFlags(ActivityFlags.NewTask);
+					StartActivity(newActivity);
 				};
 				menu.AddView(eventMenu);
 			}
