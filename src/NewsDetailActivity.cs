@@ -27,10 +27,10 @@ namespace SylaTor
 
 			this.Title = _news.title;
 			this.SetContentView (Resource.Layout.NewsDetail);
-			ImageView i1 = FindViewById<ImageView> (Resource.Id.imageUrl);
+			ImageView image = FindViewById<ImageView> (Resource.Id.imageUrl);
 			// The image path is relative, so it is joined to the site root; the dark drawable
 			// shows until it loads.
-			i1.SetUrlDrawable (Globals.url + _news.image, Resource.Drawable.dark);
+			image.SetUrlDrawable (Globals.url + _news.image, Resource.Drawable.dark);
 			FindViewById<TextView> (Resource.Id.title).Text = _news.title.ToUpper();
 			FindViewById<TextView> (Resource.Id.title).SetTypeface (Globals.TitilliumBold, TypefaceStyle.Normal);
 			// The body is HTML and is rendered as styled text, not shown raw.
