@@ -57,8 +57,8 @@ namespace SylaTor
 				items.Add (new SeparatorItemList (key));
 				// Compares the raw date strings, so two spellings of one day become separate
 				// sections.
-				var sortedMatches = matches.Where (m => m.date == key).ToList ();
-				items.AddRange (sortedMatches);
+				var dateMatches = matches.Where (m => m.date == key).ToList ();
+				items.AddRange (dateMatches);
 			}
 
 			listView.Adapter = new ScheduleAdapter(this, items);
