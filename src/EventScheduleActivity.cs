@@ -79,8 +79,7 @@ namespace SylaTor
 			using (response)
 				json = JsonValue.Load (reader);
 
-			List<Match> matches = ParseJsonAndLoadMatches (((JsonArray)json));
-			return matches;
+			return ParseJsonAndLoadMatches ((JsonArray)json);
 		}
 
 		public static List<Match> ParseJsonAndLoadMatches (JsonArray json)

@@ -72,8 +72,7 @@ namespace SylaTor
 			using (response)
 				json = JsonValue.Load (reader);
 
-			List<Squad> squads = ParseJsonAndLoadSquads (((JsonArray)json));
-			return squads;
+			return ParseJsonAndLoadSquads ((JsonArray)json);
 		}
 
 		/// <summary>

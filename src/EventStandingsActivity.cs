@@ -94,9 +94,7 @@ namespace SylaTor
 			var statisticsIsNotGroup = ParseJsonAndLoadMatches(((JsonArray)json["is_not_group"])).Cast<RankingItem>().ToList ();
 			// Union drops items that compare equal; each parsed item is a new object, so unless
 			// equality is overridden all are kept.
-			var statistics = statisticsIsGroup.Union (statisticsIsNotGroup).ToList();
-
-			return statistics;
+			return statisticsIsGroup.Union (statisticsIsNotGroup).ToList();
 		}
 
 		/// <summary>

@@ -132,9 +132,7 @@ namespace SylaTor
 					// Use this stream to build a JSON document object:
 					JsonValue jsonDoc = await Task.Run (() => JsonObject.Load (stream));
 
-					Event _event =ParseJsonAndLoadEvent((JsonObject)jsonDoc);
-
-					return _event;
+					return ParseJsonAndLoadEvent((JsonObject)jsonDoc);
 				}
 			}
 
