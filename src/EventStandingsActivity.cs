@@ -45,7 +45,6 @@ namespace SylaTor
 				return;
 			}
 
-			List<string> stages = new List<string> ();
 			List<ItemList> items = new List<ItemList>();
 			
 			// OrderBy is stable, so rows with equal priority keep the server order, group rows
