@@ -44,22 +44,10 @@ namespace SylaTor
 			}
 
 
-			items = new List<ItemList>();
-			// Groups keep the order in which each date first appears in the response; dates are
-			// not sorted here.
-			var listGroup = from m in matches
-				group m by m.date into g
-				select new { Value = g.Key.ToString() };
-			var list = listGroup.Select (g => g.Value).ToList ();
-			foreach (string key in list) {
-				// Each date section is a separator row followed by its matches, so the adapter
-				// must handle both item kinds.
-				items.Add (new SeparatorItemList (key));
-				// Compares the raw date strings, so two spellings of one day become separate
-				// sections.
-				var dateMatches = matches.Where (m => m.date == key).ToList ();
-				items.AddRange (dateMatches);
-			}
+			// Each date in the order it first appears, not sorted, as a separator row followed by its
+			// matches, so the adapter must handle both item kinds; the raw date strings are compared, so
+			// two spellings of one day become separate sections.
+			items = SeparatorItemList.Sections (matches, m => m.date);
 
 			listView.Adapter = new ScheduleAdapter(this, items);
 		
